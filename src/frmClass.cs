@@ -334,21 +334,21 @@ namespace Edu
 
         private void frmClass_Load(object sender, EventArgs e)
         {
-            CsClass objClass = new CsClass();
+            myData objClass = new myData();
             DataSet dsClass = new DataSet();
             dsClass = objClass.GetClassList();
 
             // With auto-generation off, only the five designer columns show, each filled from the
             // field named in its DataPropertyName.
             dgList.AutoGenerateColumns = false;
-            dgList.DataMember = "tbl_Class";
             dgList.DataSource = dsClass;
+            dgList.DataMember = "tbl_Class";
         }
 
         private void btnSave_Click(object sender, EventArgs e)
         {
             int ret;
-            CsClass objClass = new CsClass();
+            myData objClass = new myData();
             DataSet dsClass = new DataSet();
 
             if (cmbName.Text != "" && txtMorabi.Text != "")
@@ -371,8 +371,8 @@ namespace Edu
             dsClass = objClass.GetClassList();
 
             dgList.AutoGenerateColumns = false;
-            dgList.DataMember = "tbl_Class";
             dgList.DataSource = dsClass;
+            dgList.DataMember = "tbl_Class";
         }
         
         private void btnCansel_Click(object sender, EventArgs e)
@@ -384,15 +384,15 @@ namespace Edu
         {
             if (txtSerial.Text != "")
             {
-                CsClass objClass = new CsClass();
+                myData objClass = new myData();
                 DataSet dsClass = new DataSet();
                 // The code mask allows at most five digits, so the converted code is never above
                 // 99999.
                 dsClass = objClass.GetClassListWhere(Convert.ToInt32(txtSerial.Text));
 
                 dgList.AutoGenerateColumns = false;
-                dgList.DataMember = "tbl_Class";
                 dgList.DataSource = dsClass;
+                dgList.DataMember = "tbl_Class";
                 // The grid is bound before this check, so a miss leaves it showing an empty list.
                 if (dsClass.Tables["tbl_Class"].Rows.Count < 1)
                 {
@@ -404,7 +404,7 @@ namespace Edu
         private void btnDelete_Click(object sender, EventArgs e)
         {
             int ret;
-            CsClass objClass = new CsClass();
+            myData objClass = new myData();
             DataSet dsClass = new DataSet();
 
             if (txtSerial.Text != "")
@@ -428,8 +428,8 @@ namespace Edu
             dsClass = objClass.GetClassList();
 
             dgList.AutoGenerateColumns = false;
-            dgList.DataMember = "tbl_Class";
             dgList.DataSource = dsClass;
+            dgList.DataMember = "tbl_Class";
         }
     }
 }

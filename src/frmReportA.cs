@@ -232,13 +232,13 @@ namespace Edu
 
         private void btnAll_Click(object sender, EventArgs e)
         {
-            CsClass objClass = new CsClass();
+            myData objClass = new myData();
             DataSet dsClass = new DataSet();
             dsClass = objClass.GetClassList();
 
             dgList.AutoGenerateColumns = false;
-            dgList.DataMember = "tbl_Class";
             dgList.DataSource = dsClass;
+            dgList.DataMember = "tbl_Class";
         }
 
         /// <summary>
@@ -247,25 +247,25 @@ namespace Edu
         /// </summary>
         private void cmbName_SelectedIndexChanged(object sender, EventArgs e)
         {
-            CsClass objClass = new CsClass();
+            myData objClass = new myData();
             DataSet dsClass = new DataSet();
             dsClass = objClass.GetClassListByOnvan(cmbName.Text);
 
             dgList.AutoGenerateColumns = false;
-            dgList.DataMember = "tbl_Class";
             dgList.DataSource = dsClass;
+            dgList.DataMember = "tbl_Class";
         }
 
         private void btnShow_Click(object sender, EventArgs e)
         {
-            CsClass objClass = new CsClass();
+            myData objClass = new myData();
             DataSet dsClass = new DataSet();
             // The instructor text is passed on without an empty check.
             dsClass = objClass.GetClassListByMorabi(txtMorabi.Text);
 
             dgList.AutoGenerateColumns = false;
-            dgList.DataMember = "tbl_Class";
             dgList.DataSource = dsClass;
+            dgList.DataMember = "tbl_Class";
         }
 
         /// <summary>
