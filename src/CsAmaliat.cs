@@ -17,7 +17,7 @@ namespace Edu
             // All three values go in as parameters, so user text is never spliced into the SQL.
             string strSql = "INSERT INTO tbl_event (user_id,event_type,Tarikh) " +
                             "VALUES(@user_id,@event_type,@Tarikh)";
-            SqlConnection cn = new SqlConnection(CnString);
+            using SqlConnection cn = new SqlConnection(CnString);
             cn.Open();
 
             SqlCommand cm = new SqlCommand(strSql, cn);
@@ -30,7 +30,7 @@ namespace Edu
 
         public DataSet GetList()
         {
-            SqlConnection cn = new SqlConnection(CnString);
+            using SqlConnection cn = new SqlConnection(CnString);
             cn.Open();
 
             SqlDataAdapter da = new SqlDataAdapter("sp_GetEvent", cn);

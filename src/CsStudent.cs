@@ -26,8 +26,7 @@ namespace Edu
                 string CmdString = "INSERT INTO tbl_st (f_name,l_name,tell,address)" +
                                    "VALUES          (@f_name,@l_name,@tell,@address)";
 
-                SqlConnection myConnection;
-                myConnection = new SqlConnection(CnString);
+                using SqlConnection myConnection = new SqlConnection(CnString);
                 myConnection.Open();
 
                 SqlCommand myCommand = new SqlCommand(CmdString, myConnection);
@@ -49,11 +48,10 @@ namespace Edu
         }
         public DataSet GetStList()
         {
-            SqlConnection myConnection;
             SqlDataAdapter myCommand;
             DataSet myDataSet = new DataSet();
 
-            myConnection = new SqlConnection(CnString);
+            using SqlConnection myConnection = new SqlConnection(CnString);
             myConnection.Open();
 
             string strCmd = "SELECT * FROM tbl_St";
@@ -65,11 +63,10 @@ namespace Edu
         }
         public DataSet GetStListWhere(int intID)
         {
-            SqlConnection myConnection;
             SqlDataAdapter myCommand;
             DataSet myDataSet = new DataSet();
 
-            myConnection = new SqlConnection(CnString);
+            using SqlConnection myConnection = new SqlConnection(CnString);
             myConnection.Open();
 
             string strCmd = "SELECT * FROM tbl_St Where ID = @ID";
@@ -82,11 +79,10 @@ namespace Edu
         }
         public DataSet GetStListByClassCode(int intID)
         {
-            SqlConnection myConnection;
             SqlDataAdapter myCommand;
             DataSet myDataSet = new DataSet();
 
-            myConnection = new SqlConnection(CnString);
+            using SqlConnection myConnection = new SqlConnection(CnString);
             myConnection.Open();
 
             string strCmd = "SELECT * FROM tbl_St_ByClass Where class_ID = @class_ID";
@@ -103,11 +99,10 @@ namespace Edu
         /// </summary>
         public string GetStNameWhere(int intID)
         {
-            SqlConnection myConnection;
             SqlDataAdapter myCommand;
             DataSet myDataSet = new DataSet();
 
-            myConnection = new SqlConnection(CnString);
+            using SqlConnection myConnection = new SqlConnection(CnString);
             myConnection.Open();
 
             string strCmd = "SELECT * FROM tbl_St Where ID = @ID";
@@ -136,8 +131,7 @@ namespace Edu
                 int res;
                 string strCmd = "Delete FROM tbl_St WHERE  ID = @ID";
 
-                SqlConnection myConnection;
-                myConnection = new SqlConnection(CnString);
+                using SqlConnection myConnection = new SqlConnection(CnString);
                 myConnection.Open();
 
                 SqlCommand myCommand = new SqlCommand(strCmd, myConnection);
@@ -160,11 +154,10 @@ namespace Edu
         /// </summary>
         public Boolean IsIDExistSt(int intID)
         {
-            SqlConnection myConnection;
             SqlDataAdapter myCommand;
             DataSet myDataSet = new DataSet();
 
-            myConnection = new SqlConnection(CnString);
+            using SqlConnection myConnection = new SqlConnection(CnString);
             myConnection.Open();
 
             string strCmd = "SELECT * FROM tbl_St Where ID = @ID";

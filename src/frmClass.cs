@@ -168,7 +168,7 @@ namespace Edu
             this.txtShahrie.Location = new Point(10, 30);
             this.txtShahrie.Mask = "00000000";
             this.txtShahrie.Name = "txtShahrie";
-            this.txtShahrie.PromptChar = '0';
+            this.txtShahrie.PromptChar = ' ';
             this.txtShahrie.Size = new Size(105, 21);
             this.txtShahrie.TabIndex = 3;
             this.txtShahrie.Text = "1";
@@ -351,11 +351,11 @@ namespace Edu
             myData objClass = new myData();
             DataSet dsClass = new DataSet();
 
-            if (cmbName.Text != "" && txtMorabi.Text != "")
+            if (cmbName.Text != "" && txtMorabi.Text != "" && cmbNoe.Text != "" && txtShahrie.Text != "")
             {
                 // The fee mask allows at most eight digits, so the conversion stays in range:
                 // 99,999,999 is below 2,147,483,647.
-                ret = objClass.InsertClass(cmbName.Text,txtMorabi.Text, cmbNoe.SelectedItem.ToString(),
+                ret = objClass.InsertClass(cmbName.Text,txtMorabi.Text, cmbNoe.Text,
                     Convert.ToInt32(txtShahrie.Text));
                 // Only a return of exactly 1 counts as success. Any other value shows the error
                 // message.

@@ -33,8 +33,7 @@ namespace Edu
                 string CmdString = "INSERT INTO tbl_st (f_name,l_name,tell,address)" +
                                    "VALUES          (@f_name,@l_name,@tell,@address)";
 
-                SqlConnection myConnection;
-                myConnection = new SqlConnection(CnString);
+                using SqlConnection myConnection = new SqlConnection(CnString);
                 myConnection.Open();
 
                 SqlCommand myCommand = new SqlCommand(CmdString, myConnection);
@@ -45,7 +44,7 @@ namespace Edu
 
                 myCommand.ExecuteNonQuery();
                 // Reached only when the insert succeeded. After a failure the exception skips this
-                // line, and the connection is left to be collected.
+                // line, and the using declaration still disposes the connection.
                 myConnection.Close();
                 
                 return 1;
@@ -61,11 +60,10 @@ namespace Edu
         /// </summary>
         public DataSet GetStList()
         {
-            SqlConnection myConnection;
             SqlDataAdapter myCommand;
             DataSet myDataSet = new DataSet();
 
-            myConnection = new SqlConnection(CnString);
+            using SqlConnection myConnection = new SqlConnection(CnString);
             myConnection.Open();
 
             string strCmd = "SELECT * FROM tbl_St";
@@ -79,11 +77,10 @@ namespace Edu
         }
         public DataSet GetStListWhere(int intID)
         {
-            SqlConnection myConnection;
             SqlDataAdapter myCommand;
             DataSet myDataSet = new DataSet();
 
-            myConnection = new SqlConnection(CnString);
+            using SqlConnection myConnection = new SqlConnection(CnString);
             myConnection.Open();
 
             string strCmd = "SELECT * FROM tbl_St Where ID = @ID";
@@ -96,11 +93,10 @@ namespace Edu
         }
         public DataSet GetStListByClassCode(int intID)
         {
-            SqlConnection myConnection;
             SqlDataAdapter myCommand;
             DataSet myDataSet = new DataSet();
 
-            myConnection = new SqlConnection(CnString);
+            using SqlConnection myConnection = new SqlConnection(CnString);
             myConnection.Open();
 
             // This reads tbl_St_ByClass filtered on class_ID. The result holds whatever columns
@@ -119,11 +115,10 @@ namespace Edu
         /// </summary>
         public string GetStNameWhere(int intID)
         {
-            SqlConnection myConnection;
             SqlDataAdapter myCommand;
             DataSet myDataSet = new DataSet();
 
-            myConnection = new SqlConnection(CnString);
+            using SqlConnection myConnection = new SqlConnection(CnString);
             myConnection.Open();
 
             string strCmd = "SELECT * FROM tbl_St Where ID = @ID";
@@ -157,8 +152,7 @@ namespace Edu
                 int res;
                 string strCmd = "Delete FROM tbl_St WHERE  ID = @ID";
 
-                SqlConnection myConnection;
-                myConnection = new SqlConnection(CnString);
+                using SqlConnection myConnection = new SqlConnection(CnString);
                 myConnection.Open();
 
                 SqlCommand myCommand = new SqlCommand(strCmd, myConnection);
@@ -182,11 +176,10 @@ namespace Edu
         /// </summary>
         public Boolean IsIDExistSt(int intID)
         {
-            SqlConnection myConnection;
             SqlDataAdapter myCommand;
             DataSet myDataSet = new DataSet();
 
-            myConnection = new SqlConnection(CnString);
+            using SqlConnection myConnection = new SqlConnection(CnString);
             myConnection.Open();
 
             string strCmd = "SELECT * FROM tbl_St Where ID = @ID";
@@ -213,8 +206,7 @@ namespace Edu
                 string CmdString = "INSERT INTO tbl_class (onvan,morabi,noe,shahrie)" +
                                    "VALUES          (@onvan,@morabi,@noe,@shahrie)";
 
-                SqlConnection myConnection;
-                myConnection = new SqlConnection(CnString);
+                using SqlConnection myConnection = new SqlConnection(CnString);
                 myConnection.Open();
 
                 SqlCommand myCommand = new SqlCommand(CmdString, myConnection);
@@ -237,11 +229,10 @@ namespace Edu
         }
         public DataSet GetClassList()
         {
-            SqlConnection myConnection;
             SqlDataAdapter myCommand;
             DataSet myDataSet = new DataSet();
 
-            myConnection = new SqlConnection(CnString);
+            using SqlConnection myConnection = new SqlConnection(CnString);
             myConnection.Open();
 
             string strCmd = "SELECT * FROM tbl_Class";
@@ -253,11 +244,10 @@ namespace Edu
         }
         public DataSet GetClassListWhere(int intID)
         {
-            SqlConnection myConnection;
             SqlDataAdapter myCommand;
             DataSet myDataSet = new DataSet();
 
-            myConnection = new SqlConnection(CnString);
+            using SqlConnection myConnection = new SqlConnection(CnString);
             myConnection.Open();
 
             string strCmd = "SELECT * FROM tbl_Class Where ID = @ID";
@@ -274,11 +264,10 @@ namespace Edu
         /// </summary>
         public DataSet GetClassListByOnvan(string strOnvan)
         {
-            SqlConnection myConnection;
             SqlDataAdapter myCommand;
             DataSet myDataSet = new DataSet();
 
-            myConnection = new SqlConnection(CnString);
+            using SqlConnection myConnection = new SqlConnection(CnString);
             myConnection.Open();
 
             string strCmd = "SELECT * FROM tbl_Class Where onvan = @onvan";
@@ -291,11 +280,10 @@ namespace Edu
         }
         public DataSet GetClassListByMorabi(string strMorabi)
         {
-            SqlConnection myConnection;
             SqlDataAdapter myCommand;
             DataSet myDataSet = new DataSet();
 
-            myConnection = new SqlConnection(CnString);
+            using SqlConnection myConnection = new SqlConnection(CnString);
             myConnection.Open();
 
             string strCmd = "SELECT * FROM tbl_Class Where morabi = @morabi";
@@ -312,11 +300,10 @@ namespace Edu
         /// </summary>
         public string GetClassNameWhere(int intID)
         {
-            SqlConnection myConnection;
             SqlDataAdapter myCommand;
             DataSet myDataSet = new DataSet();
 
-            myConnection = new SqlConnection(CnString);
+            using SqlConnection myConnection = new SqlConnection(CnString);
             myConnection.Open();
 
             string strCmd = "SELECT * FROM tbl_Class Where ID = @ID";
@@ -343,8 +330,7 @@ namespace Edu
                 int res;
                 string strCmd = "Delete FROM tbl_Class WHERE  ID = @ID";
 
-                SqlConnection myConnection;
-                myConnection = new SqlConnection(CnString);
+                using SqlConnection myConnection = new SqlConnection(CnString);
                 myConnection.Open();
 
                 SqlCommand myCommand = new SqlCommand(strCmd, myConnection);
@@ -368,11 +354,10 @@ namespace Edu
         /// </summary>
         public Boolean IsSerialExistClass(int intID)
         {
-            SqlConnection myConnection;
             SqlDataAdapter myCommand;
             DataSet myDataSet = new DataSet();
 
-            myConnection = new SqlConnection(CnString);
+            using SqlConnection myConnection = new SqlConnection(CnString);
             myConnection.Open();
 
             string strCmd = "SELECT * FROM tbl_Class Where ID = @ID";
@@ -397,8 +382,7 @@ namespace Edu
                 string CmdString = "INSERT INTO tbl_Register (st_id,class_id,tarikh)" +
                                    "VALUES          (@st_id,@class_id,@tarikh)";
 
-                SqlConnection myConnection;
-                myConnection = new SqlConnection(CnString);
+                using SqlConnection myConnection = new SqlConnection(CnString);
                 myConnection.Open();
 
                 SqlCommand myCommand = new SqlCommand(CmdString, myConnection);
@@ -420,11 +404,10 @@ namespace Edu
         }
         public DataSet GetRegisterList()
         {
-            SqlConnection myConnection;
             SqlDataAdapter myCommand;
             DataSet myDataSet = new DataSet();
 
-            myConnection = new SqlConnection(CnString);
+            using SqlConnection myConnection = new SqlConnection(CnString);
             myConnection.Open();
 
             string strCmd = "SELECT * FROM tbl_Register";
@@ -439,11 +422,10 @@ namespace Edu
         /// </summary>
         public DataSet GetRegisterListWhere(int intSerial)
         {
-            SqlConnection myConnection;
             SqlDataAdapter myCommand;
             DataSet myDataSet = new DataSet();
 
-            myConnection = new SqlConnection(CnString);
+            using SqlConnection myConnection = new SqlConnection(CnString);
             myConnection.Open();
 
             string strCmd = "SELECT * FROM tbl_Register Where Serial = @Serial";
@@ -464,8 +446,7 @@ namespace Edu
                 int res;
                 string strCmd = "Delete FROM tbl_Register WHERE  Serial = @Serial";
 
-                SqlConnection myConnection;
-                myConnection = new SqlConnection(CnString);
+                using SqlConnection myConnection = new SqlConnection(CnString);
                 myConnection.Open();
 
                 SqlCommand myCommand = new SqlCommand(strCmd, myConnection);

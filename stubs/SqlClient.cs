@@ -9,7 +9,7 @@ using Mono.Data.Sqlite;
 
 namespace System.Data.SqlClient
 {
-    public class SqlConnection
+    public class SqlConnection : IDisposable
     {
         internal SqliteConnection Inner;
 
@@ -31,6 +31,11 @@ namespace System.Data.SqlClient
         public void Close()
         {
             Inner.Close();
+        }
+
+        public void Dispose()
+        {
+            Inner.Dispose();
         }
     }
 

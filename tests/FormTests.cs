@@ -53,6 +53,45 @@ namespace Edu.Tests
         }
 
         [Fact]
+        public void ClassScreenSavesTheTypedClassAndAsksForAClearedTypeOrFee()
+        {
+            using (var form = new frmClass())
+            {
+                form.Show();
+                int messages = 0;
+                var timer = new Timer { Interval = 50 };
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList())
+                    {
+                        messages++;
+                        box.Close();
+                    }
+                };
+                timer.Start();
+                var type = Field<ComboBox>(form, "cmbNoe");
+                var fee = Field<MaskedTextBox>(form, "txtShahrie");
+                var save = Field<Button>(form, "btnSave");
+                Field<TextBox>(form, "txtMorabi").Text = "Rahimi";
+                type.Text = "ویژه";
+                fee.Text = "205000";
+                save.PerformClick();
+                fee.Text = "";
+                save.PerformClick();
+                type.Text = "";
+                fee.Text = "5";
+                save.PerformClick();
+                timer.Stop();
+
+                Assert.Equal(3, messages);
+                Assert.Equal(new[] { 1, 2, 3, 4 }, Ids(form));
+                var saved = new myData().GetClassListWhere(4).Tables[0].Rows[0];
+                Assert.Equal("ویژه", saved["noe"]);
+                Assert.Equal(205000L, saved["shahrie"]);
+            }
+        }
+
+        [Fact]
         public void ReportShowsAllOrTheClassesOfOneTitleOrOneInstructor()
         {
             using (var form = new frmReportA())
