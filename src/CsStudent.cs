@@ -146,7 +146,7 @@ namespace Edu
             }
             catch
             {
-                return -1; ;
+                return -1;
             }
         }
         /// <summary>

@@ -335,8 +335,7 @@ namespace Edu
         private void frmClass_Load(object sender, EventArgs e)
         {
             myData objClass = new myData();
-            DataSet dsClass = new DataSet();
-            dsClass = objClass.GetClassList();
+            DataSet dsClass = objClass.GetClassList();
 
             // With auto-generation off, only the five designer columns show, each filled from the
             // field named in its DataPropertyName.
@@ -349,7 +348,6 @@ namespace Edu
         {
             int ret;
             myData objClass = new myData();
-            DataSet dsClass = new DataSet();
 
             if (cmbName.Text != "" && txtMorabi.Text != "" && cmbNoe.Text != "" && txtShahrie.Text != "")
             {
@@ -368,7 +366,7 @@ namespace Edu
                 MessageBox.Show(" لطفا فیلد های خالی را پر کنید");
 
             // The list is reloaded on every path, including when the empty-field check fails.
-            dsClass = objClass.GetClassList();
+            DataSet dsClass = objClass.GetClassList();
 
             dgList.AutoGenerateColumns = false;
             dgList.DataSource = dsClass;
@@ -385,10 +383,9 @@ namespace Edu
             if (txtSerial.Text != "")
             {
                 myData objClass = new myData();
-                DataSet dsClass = new DataSet();
                 // The code mask allows at most five digits, so the converted code is never above
                 // 99999.
-                dsClass = objClass.GetClassListWhere(Convert.ToInt32(txtSerial.Text));
+                DataSet dsClass = objClass.GetClassListWhere(Convert.ToInt32(txtSerial.Text));
 
                 dgList.AutoGenerateColumns = false;
                 dgList.DataSource = dsClass;
@@ -405,7 +402,6 @@ namespace Edu
         {
             int ret;
             myData objClass = new myData();
-            DataSet dsClass = new DataSet();
 
             if (txtSerial.Text != "")
             {
@@ -425,7 +421,7 @@ namespace Edu
             else
                 MessageBox.Show(" لطفا فیلد کد را پر کنید");
 
-            dsClass = objClass.GetClassList();
+            DataSet dsClass = objClass.GetClassList();
 
             dgList.AutoGenerateColumns = false;
             dgList.DataSource = dsClass;

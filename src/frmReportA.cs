@@ -233,8 +233,7 @@ namespace Edu
         private void btnAll_Click(object sender, EventArgs e)
         {
             myData objClass = new myData();
-            DataSet dsClass = new DataSet();
-            dsClass = objClass.GetClassList();
+            DataSet dsClass = objClass.GetClassList();
 
             dgList.AutoGenerateColumns = false;
             dgList.DataSource = dsClass;
@@ -248,8 +247,7 @@ namespace Edu
         private void cmbName_SelectedIndexChanged(object sender, EventArgs e)
         {
             myData objClass = new myData();
-            DataSet dsClass = new DataSet();
-            dsClass = objClass.GetClassListByOnvan(cmbName.Text);
+            DataSet dsClass = objClass.GetClassListByOnvan(cmbName.Text);
 
             dgList.AutoGenerateColumns = false;
             dgList.DataSource = dsClass;
@@ -259,9 +257,8 @@ namespace Edu
         private void btnShow_Click(object sender, EventArgs e)
         {
             myData objClass = new myData();
-            DataSet dsClass = new DataSet();
             // The instructor text is passed on without an empty check.
-            dsClass = objClass.GetClassListByMorabi(txtMorabi.Text);
+            DataSet dsClass = objClass.GetClassListByMorabi(txtMorabi.Text);
 
             dgList.AutoGenerateColumns = false;
             dgList.DataSource = dsClass;

@@ -167,7 +167,7 @@ namespace Edu
             }
             catch
             {
-                return -1; ;
+                return -1;
             }
         }
         /// <summary>
@@ -345,7 +345,7 @@ namespace Edu
             }
             catch
             {
-                return -1; ;
+                return -1;
             }
         }
         /// <summary>
@@ -461,7 +461,7 @@ namespace Edu
             }
             catch
             {
-                return -1; ;
+                return -1;
             }
         }
 
