@@ -349,10 +349,9 @@ namespace Edu
             }
         }
         /// <summary>
-        /// Despite "Serial" in its name, this looks up tbl_Class by ID. It is true when such a row
-        /// exists.
+        /// True when a row of tbl_Class has this ID.
         /// </summary>
-        public Boolean IsSerialExistClass(int intID)
+        public Boolean IsIDExistClass(int intID)
         {
             SqlDataAdapter myCommand;
             DataSet myDataSet = new DataSet();

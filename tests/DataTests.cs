@@ -57,9 +57,9 @@ namespace Edu.Tests
             Assert.Equal(2L, Rows(data.GetClassListByMorabi("Karimi"), "tbl_Class")[0]["ID"]);
             Assert.Equal("Tolimo", data.GetClassNameWhere(2));
 
-            Assert.True(data.IsSerialExistClass(1));
+            Assert.True(data.IsIDExistClass(1));
             Assert.Equal(1, data.DeleteClassById(1));
-            Assert.False(data.IsSerialExistClass(1));
+            Assert.False(data.IsIDExistClass(1));
             Assert.Equal(1, Rows(data.GetClassList(), "tbl_Class").Count);
         }
 
@@ -138,7 +138,7 @@ namespace Edu.Tests
             Assert.Equal(-1, new CsStudent().DeleteStById(1));
             Assert.Equal(-1, data.DeleteClassById(1));
             Assert.True(data.IsIDExistSt(1));
-            Assert.True(data.IsSerialExistClass(1));
+            Assert.True(data.IsIDExistClass(1));
         }
 
         [Fact]
