@@ -12,8 +12,7 @@ namespace Edu
     public class frmAbout : Form
     {
         private System.Windows.Forms.Button btnCansel;
-        private System.Windows.Forms.Integration.ElementHost 
-            elementHost1;
+        private System.Windows.Forms.Integration.ElementHost elementHost1;
         private myWPF myWPF1;
 
         private IContainer components = null;
